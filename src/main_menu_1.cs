@@ -289,23 +289,23 @@ public class main_menu_1 : MonoBehaviour
         store_panel.SetActive(true);
         if (main_menu_panel.activeInHierarchy)
         {
-            GameObject.FindGameObjectWithTag("store").SendMessage("prev_panel_rec", main_menu_panel);
+            GameObject.FindGameObjectWithTag("store").SendMessage("set_prev_panel", main_menu_panel);
 
         }
         if (setting_menu_panel.activeInHierarchy)
         {
-            GameObject.FindGameObjectWithTag("store").SendMessage("prev_panel_rec", setting_menu_panel);
+            GameObject.FindGameObjectWithTag("store").SendMessage("set_prev_panel", setting_menu_panel);
 
         }
         if (Weapon_Selection.activeInHierarchy)
         {
-            GameObject.FindGameObjectWithTag("store").SendMessage("prev_panel_rec", Weapon_Selection);
+            GameObject.FindGameObjectWithTag("store").SendMessage("set_prev_panel", Weapon_Selection);
 
         }
        
         if (level_selection_panel.activeInHierarchy)
         {
-            GameObject.FindGameObjectWithTag("store").SendMessage("prev_panel_rec", level_selection_panel);
+            GameObject.FindGameObjectWithTag("store").SendMessage("set_prev_panel", level_selection_panel);
 
         }
 
@@ -363,6 +363,14 @@ public class main_menu_1 : MonoBehaviour
         if (!PlayerPrefs.HasKey("music_value"))
         {
             PlayerPrefs.SetFloat("music_value", 0.5f);
+        }
+        // show_values reads the stars of levels 1 to 30 from each string; index 0 is not counted.
+        for (int i = 1; i <= 3; i++)
+        {
+            if (!PlayerPrefs.HasKey("stars_value" + i))
+            {
+                PlayerPrefs.SetString("stars_value" + i, new string('0', 31));
+            }
         }
         show_total_coins();
     }

@@ -64,7 +64,7 @@ public class padestarian_moving : MonoBehaviour {
 						}
 			}
 		}
-		else
+		else if(pad_alert)
 		{
 
 			gameObject.GetComponent<Animator>().SetBool("running" , true);

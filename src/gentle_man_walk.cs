@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A civilian's walk, which running_alert switches off; the walking itself is not in these files.
+/// </summary>
+public class gentle_man_walk : MonoBehaviour {
+}
