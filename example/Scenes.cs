@@ -233,8 +233,14 @@ public static class Scenes
         floater.buoyancyCentreOffset = new Vector3(0, -0.5f, 0);
 
         Obj("toner").AddComponent<env_component_toner>();
-        foreach (var name in new[] { "rock", "house", "tree" }) Obj(name).AddComponent<MeshRenderer>();
-        foreach (var name in new[] { "rock", "house", "fence" }) (GameObject.Find(name) ?? Obj(name)).AddComponent<MeshCollider>();
+        foreach (var name in new[] { "rock", "house" })
+        {
+            var mesh = Obj(name);
+            mesh.AddComponent<MeshRenderer>();
+            mesh.AddComponent<MeshCollider>();
+        }
+        Obj("tree").AddComponent<MeshRenderer>();
+        Obj("fence").AddComponent<MeshCollider>();
         var lamp = Obj("street_lamp", Point("street", 5, 0, 0).gameObject);
         lamp.transform.position = new Vector3(6, 0, 1);
         lamp.AddComponent<remove_parent>();
