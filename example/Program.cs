@@ -92,7 +92,7 @@ public static class Program
         return word;
     }
 
-    /// <summary>Prints what changed on screen: objects shown or hidden, words, fills, views and animations.</summary>
+    /// <summary>Prints what changed on screen: objects shown or hidden, words, fills, icons, views and animations.</summary>
     static void Show()
     {
         var now = new Dictionary<string, string>();
@@ -101,6 +101,7 @@ public static class Program
             now[obj.name] = "shown";
             if (obj.GetComponent<Text>() is Text text) now[obj.name + " reads"] = text.text;
             if (obj.GetComponent<Image>() is Image image && image.fillAmount < 1) now[obj.name + " filled"] = image.fillAmount.ToString("0.###");
+            if (obj.GetComponent<Image>()?.sprite is Sprite sprite) now[obj.name + " icon"] = sprite.name;
             if (obj.GetComponent<Camera>() is Camera camera) now[obj.name + " field of view"] = camera.fieldOfView.ToString("0.#");
             if (obj.GetComponent<MouseLook>() != null) now[obj.name + " turned"] = obj.transform.localEulerAngles.ToString();
             if (obj.GetComponent<Animator>() is Animator animator && animator.bools.ContainsValue(true))

@@ -65,6 +65,18 @@ public static class Scenes
         counter.text = counter.gameObject.AddComponent<Text>();
     }
 
+    /// <summary>A settings button whose icon shows its saved "yes" or not.</summary>
+    static GameObject Icon(string name, GameObject parent, string sprite, bool is_music_button)
+    {
+        var button = Obj(name, parent);
+        button.AddComponent<Image>();
+        var icon = button.AddComponent<sprite_switch>();
+        icon.image_1 = new Sprite(sprite + "_off");
+        icon.image_2 = new Sprite(sprite + "_on");
+        icon.is_music_button = is_music_button;
+        return button;
+    }
+
     static popup_scaling Popup(GameObject panel, string button)
     {
         var popup = panel.AddComponent<popup_scaling>();
@@ -123,13 +135,8 @@ public static class Scenes
         var sensitivity = m.setting_menu_panel.AddComponent<sensitivity_value>();
         sensitivity.sen_slider = Obj("sensitivity_slider", m.setting_menu_panel).AddComponent<Slider>();
         sensitivity.sen_slider.onValueChanged = value => sensitivity.on_slider_change();
-        var sound = Obj("sound_button", m.setting_menu_panel);
-        sound.AddComponent<Image>();
-        var icon = sound.AddComponent<sprite_switch>();
-        icon.image_1 = new Sprite("sound_off");
-        icon.image_2 = new Sprite("sound_on");
-        m.settings_sound_btn = new[] { sound };
-        m.settings_music_btn = new[] { Obj("music_button", m.setting_menu_panel) };
+        m.settings_sound_btn = new[] { Icon("sound_button", m.setting_menu_panel, "sound", false) };
+        m.settings_music_btn = new[] { Icon("music_button", m.setting_menu_panel, "music", true) };
 
         m.Weapon_Selection = Obj("weapon_selection_panel", menu, active: false);
         m.Weapon_upgrade_panel = Obj("weapon_upgrade_panel", menu, active: false);

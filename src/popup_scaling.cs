@@ -31,6 +31,7 @@ public class popup_scaling : MonoBehaviour
 
     float sound_time;
     bool first_time = true;
+    bool sound_depended_setting;
 
     public GameObject sound_end_effect;
     public float instantiate_z_pos = -22f;
@@ -47,6 +48,7 @@ public class popup_scaling : MonoBehaviour
         }
         // Clearing once lets the next_obj activation fire again after each re-enable.
         once = false;
+        is_sound_depended = sound_depended_setting;
 
         if(next_obj.Length > 0)
         {
@@ -78,6 +80,7 @@ public class popup_scaling : MonoBehaviour
 
         first_time = false;
         once = false;
+        sound_depended_setting = is_sound_depended;
         if (next_obj.Length > 0)
         {
             foreach (GameObject next_i in next_obj)
@@ -132,7 +135,7 @@ public class popup_scaling : MonoBehaviour
                
 
             }
-            if (is_sound_depended)
+            if (is_sound_depended && GameManager1.sound_volume > 0.0f)
             {
                 transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(final_scale_factor, final_scale_factor, final_scale_factor), curve.Evaluate(incrementStep));
                 // The growth is timed to the clip length. For example, a 0.5 s clip gives
@@ -143,7 +146,8 @@ public class popup_scaling : MonoBehaviour
                     sound_player.PlayOneShot(hit_sound, 1.0f);
                     Instantiate(sound_end_effect,new Vector3(transform.position.x,transform.position.y,instantiate_z_pos),Quaternion.identity);
                     // Clearing the flag makes the second hit sound and effect play only once.
-                    // Later frames switch to the speed-driven branch.
+                    // Later frames switch to the speed-driven branch, until the next enable
+                    // restores it.
                     is_sound_depended = false;
                 }
             }

@@ -77,6 +77,7 @@ public class radial_slider_zoom : MonoBehaviour , IPointerDownHandler
 						{
 
 							slider_finger_id = touch.fingerId;
+							start_pos_val		=	touch.position.y;
 						
 							player_obj.SendMessage("do_not_move" , slider_finger_id);
 							

@@ -30,7 +30,7 @@ float bullet_damage_value = 10f;
 		transform.position =			Vector3.MoveTowards(transform.position , final_target , speed_of_bullet * Time.deltaTime);
 
 		//---now if the position is same of final target then destroy
-		if(transform.position==final_target &&	final_gb!=null	)
+		if(transform.position==final_target)
 		{
 			manipulate_final_effect();
 		}
@@ -46,8 +46,8 @@ float bullet_damage_value = 10f;
 
 	public void set_final_gb(GameObject gb_to_set)
 	{
-		// A null argument keeps the earlier target; with no target the bullet stops at the point
-		// and is never destroyed.
+		// A null argument keeps the earlier target; with no target the bullet is destroyed at the
+		// point and deals no damage.
 		if(gb_to_set!=null)
 
 		final_gb	= gb_to_set;
@@ -55,7 +55,7 @@ float bullet_damage_value = 10f;
 	
 	public void manipulate_final_effect()
 	{
-		if(final_gb.tag=="enemy")
+		if(final_gb!=null && final_gb.tag=="enemy")
 		{
 			// Damage comes from bullet_manager at hit time, so the 10 default is always replaced
 			// for enemies.

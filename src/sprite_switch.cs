@@ -8,6 +8,7 @@ using UnityEngine.UI;
 public class sprite_switch : MonoBehaviour {
     public Sprite image_1;
     public Sprite image_2;
+    public bool is_music_button;
     private Image image_com;
     SpriteRenderer spriteRenderer;
     void Start()
@@ -22,9 +23,9 @@ public class sprite_switch : MonoBehaviour {
         {
             image_com.sprite = image_1;
         }
-        // This check runs after the music check and replaces its result, so in Start the sound
-        // setting decides the icon.
-        if (PlayerPrefs.GetString("Sound") == "yes")
+        // This check runs after the music check and replaces its result, so in Start the music
+        // button's icon follows the music setting and any other icon the sound setting.
+        if (PlayerPrefs.GetString(is_music_button ? "Music" : "Sound") == "yes")
         {
             image_com.sprite = image_2;
         }

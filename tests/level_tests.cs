@@ -150,6 +150,10 @@ public class level_tests
         Engine.RunFrame();
         Play.Finger(1, TouchPhase.Moved, 380, 10, 0);
         Assert.NotEqual(Vector3.zero, player.localEulerAngles);
+        Play.O("zoom_dial").GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData());
+        Play.Finger(2, TouchPhase.Began, 200);
+        Play.Finger(2, TouchPhase.Moved, 150, 0, -50);
+        Assert.Equal(fill, dial._bar.fillAmount, 5);
     }
 
     [Fact]
@@ -180,6 +184,9 @@ public class level_tests
         Assert.False(Animates("enemy", "died"));
         Play.Send("enemy", "damage_is", 70f);
         Assert.True(Animates("enemy", "died") && Play.O("enemy").tag == "dead_soldier");
+        new GameObject("stray").AddComponent<simple_bullet_mover>().set_final_target(new Vector3(0, 0, 5));
+        Play.Wait(0.1f);
+        Assert.Null(Play.O("stray"));
     }
 
     [Fact]

@@ -88,6 +88,7 @@ public class menu_tests
         Assert.True(Play.Shown("settings_panel") && Play.Shown("ad_panel") && !Play.Shown("main_menu_panel"));
         Assert.Contains("an ad would show here", Play.log.ToString());
         Assert.Equal("sound_on", Play.O("sound_button").GetComponent<Image>().sprite.name);
+        Assert.Equal("music_off", Play.O("music_button").GetComponent<Image>().sprite.name);
         var slider = Play.O("sensitivity_slider").GetComponent<Slider>();
         slider.value = 0.75f;
         Assert.Equal(1.5f, PlayerPrefs.GetFloat("sen_value"));
@@ -274,6 +275,17 @@ public class menu_tests
         Play.Wait(0.1f);
         Assert.Equal(new[] { "coins_hit", "coins_hit" }, hits);
         Assert.NotNull(Play.O("coins_burst(Clone)"));
+        Play.Send("main_menu", "ok_pressed_doubled");
+        Play.Send("main_menu", "reward_video_add_coins");
+        Play.Wait(0.1f);
+        Assert.Equal(4, hits.Count);
+
+        Play.Start("menu", () => PlayerPrefs.SetFloat("sound_value", 0f));
+        Play.Send("main_menu", "reward_video_add_coins");
+        Play.Wait(1.1f);
+        Assert.Equal(1f, Play.O("doubled_panel").transform.localScale.x, 2);
+        Assert.True(Play.Shown("doubled_ok_button"));
+        Assert.Empty(Play.O("doubled_panel").GetComponent<AudioSource>().played);
     }
 
     [Fact]
