@@ -18,12 +18,12 @@ public class move_toward : MonoBehaviour
 
 
 	//---
-	int f;
+	int target_index;
 	
 	//---
 	void Start()
 	{
-		// Start raises f to 1 straight away, so moving_positions[0] is never walked to.
+		// Start raises target_index to 1 straight away, so moving_positions[0] is never walked to.
 		set_target();
 
 	}
@@ -37,11 +37,11 @@ public class move_toward : MonoBehaviour
 			//---move
 			float	step		= speed*Time.deltaTime;
 			
-			gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position , moving_positions[f].position , step);
-			gameObject.transform.LookAt(moving_positions[f]);
+			gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position , moving_positions[target_index].position , step);
+			gameObject.transform.LookAt(moving_positions[target_index]);
 			
 			//---get
-			float	dist		= Vector3.Distance(gameObject.transform.position , moving_positions[f].position);
+			float	dist		= Vector3.Distance(gameObject.transform.position , moving_positions[target_index].position);
 			
 			//---change target
 			if(dist<=0.2f)
@@ -60,17 +60,17 @@ public class move_toward : MonoBehaviour
 	{
 		
 		// Reaching the last index stops the walk; with one or no positions this fires on Start.
-		if(f	>=	moving_positions.Length	-	1 )
+		if(target_index	>=	moving_positions.Length	-	1 )
 		{
 			is_moving	= false;	
-			f	=	0;
+			target_index	=	0;
 
 			GetComponent<Animator>().SetBool("argu" , true);
 			
 			Invoke("end_call" , 4f);
 		}
 		else
-		{	f++;	
+		{	target_index++;	
 			
 			is_moving =true;
 			

@@ -17,7 +17,7 @@ public class padestarian_moving : MonoBehaviour {
 	public  bool	pad_alert;
 
 	int	condition;
-	int	f;
+	int	target_index;
 
 	bool	is_moving;
 
@@ -31,8 +31,9 @@ public class padestarian_moving : MonoBehaviour {
 	{
 
 		condition	= moving_positions.Length;
-		// f starts at 1, so the first point is skipped and at least two positions are needed.
-		f++;
+		// target_index starts at 1, so the first point is skipped and at least two positions are
+		// needed.
+		target_index++;
 
 		is_moving	= true;
 	
@@ -47,19 +48,19 @@ public class padestarian_moving : MonoBehaviour {
 			
 			float	step		= speed*Time.deltaTime;
 			
-			gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position , moving_positions[f].position , step);
-			gameObject.transform.LookAt(moving_positions[f]);
+			gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position , moving_positions[target_index].position , step);
+			gameObject.transform.LookAt(moving_positions[target_index]);
 
-			float dist = Vector3.Distance(gameObject.transform.position , moving_positions[f].position);
+			float dist = Vector3.Distance(gameObject.transform.position , moving_positions[target_index].position);
 
 			//---change target
 			if(dist<=0.1f)
 			{
-					f++;
-						// After the last point f goes back to 0 and walking stops.
-						if(f>=	moving_positions.Length)
+					target_index++;
+						// After the last point target_index goes back to 0 and walking stops.
+						if(target_index>=	moving_positions.Length)
 						{
-							f=0;
+							target_index=0;
 							is_moving	= false;
 						}
 			}
