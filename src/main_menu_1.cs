@@ -143,7 +143,7 @@ public class main_menu_1 : MonoBehaviour
         level_no = level_no_pressed;
         // Converts a level within the mission to an overall number. For example, mission 2, level
         // 3 gives 3 + 40 = 43.
-        level_no = level_no + (mission_no * 20);
+        level_no = level_no + (mission_no * mission_sel_locking.levels_in_mission);
         level_selection_panel.SetActive(false);
         loading_panel.SetActive(true);
         // Loads the scene named "1" and sets the level number that scene will play.
