@@ -74,10 +74,7 @@ public class loading_text : MonoBehaviour {
             float progress = Mathf.Clamp01(ao.progress / 0.9f);
             loading_bar.fillAmount = ao.progress;
            
-            float progress_float;
-            int percentage;
-            progress_float = progress*100;
-            percentage = (int) progress_float;
+            int percentage = (int) (progress*100);
            
             // progress stays exactly at 0.9 while activation is held, which is why this exact
             // comparison is enough to detect that state.
