@@ -96,10 +96,10 @@ public class radial_slider_zoom : MonoBehaviour , IPointerDownHandler
 
 						// Reduces to start_pos_val, so the drag is a percentage of the start
 						// height: starting at y 400 and moving to 300 gives 25.
-						float	final_one		=	Screen.height -  (Screen.height - start_pos_val );
+						float	start_height		=	Screen.height -  (Screen.height - start_pos_val );
 						
 						
-						_value				=	_value/final_one;
+						_value				=	_value/start_height;
 
 						value_change(_value);
 						GameObject.FindGameObjectWithTag("gun").SendMessage("fov_radial_slider_value" , _value);
