@@ -12,7 +12,7 @@ public class show_values : MonoBehaviour {
     public enum value_type
     {coins,stars,medic,airstrike};
     public Text text;
-    int total_str;
+    int total_stars;
     void Awake()
     {
         coins_count = PlayerPrefs.GetInt("total_coins");
@@ -61,7 +61,7 @@ public class show_values : MonoBehaviour {
         else if(type == value_type.stars)
         {
             cal_stars();
-            text.text = total_str.ToString();
+            text.text = total_stars.ToString();
         }
         else
         {
@@ -103,6 +103,6 @@ public class show_values : MonoBehaviour {
             digit = (int)char.GetNumericValue(digit_char);
             stars_sum += digit;
         }
-        total_str = stars_sum;
+        total_stars = stars_sum;
     }
 }
