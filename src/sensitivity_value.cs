@@ -19,30 +19,30 @@ public class sensitivity_value : MonoBehaviour {
     /// </summary>
     public void on_slider_change()
     {
-        float tmp = sen_slider.value;
-        tmp *= 2;
-        tmp = Mathf.Clamp(tmp, 0.1f, 2.0f);
+        float sensitivity = sen_slider.value;
+        sensitivity *= 2;
+        sensitivity = Mathf.Clamp(sensitivity, 0.1f, 2.0f);
 
-        PlayerPrefs.SetFloat("sen_value", tmp);
+        PlayerPrefs.SetFloat("sen_value", sensitivity);
         set_value();
     }
 
     public void set_value()
     {
-        float tmp;
+        float slider_value;
         if(!PlayerPrefs.HasKey("sen_value"))
         {
             PlayerPrefs.SetFloat("sen_value",1.0f);
-            tmp = 0.5f;
+            slider_value = 0.5f;
         }
         else
         {
-            tmp = PlayerPrefs.GetFloat("sen_value");
-            tmp = tmp / 2;
+            slider_value = PlayerPrefs.GetFloat("sen_value");
+            slider_value = slider_value / 2;
         }
 
-        sen_slider.value = tmp;
+        sen_slider.value = slider_value;
         // MouseLook gets the saved value, which is twice the slider position.
-        MouseLook.sensitivity = tmp * 2;
+        MouseLook.sensitivity = slider_value * 2;
     }
 }
